@@ -116,7 +116,7 @@ public class FPC : MonoBehaviour {
 	}
 	
 	void UpdateCameraRotation() {
-		cameraTform.Rotate(deltaView.delta.y,0 , 0,Space.World);
+		cameraTform.Rotate(deltaView.delta.y,0 , 0,Space.Self);
 		Quaternion rot;
 		float angle = cameraTform.localEulerAngles.x;
         // localEulerAngles.x is in 0..360; this maps it to -180..180 so looking up gives a

@@ -20,8 +20,8 @@ public class Spawner : MonoBehaviour {
 	void Update () {
 		if(timer>spawnTime) {
 			timer = 0;
-			Spawn();
 			spawnCount++;
+			Spawn();
 		}
 		else {
 			timer+=Time.deltaTime;
