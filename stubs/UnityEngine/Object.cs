@@ -104,7 +104,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		internal override bool alive => !destroyed && gameObject;
 		public Transform transform => gameObject.transform;
-		public string tag => gameObject.tag;
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public AudioSource audio => GetComponent<AudioSource>();
