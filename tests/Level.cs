@@ -22,6 +22,17 @@ public abstract class Level {
 		for (int i = 0; i < frames; i++) Engine.Step(0.02f);
 	}
 
+	/// <summary>One frame on a device set to Russian; the language is set back even if the frame throws.</summary>
+	protected static void StepInRussian() {
+		Application.systemLanguage = SystemLanguage.Russian;
+		try {
+			Steps(1);
+		}
+		finally {
+			Application.systemLanguage = SystemLanguage.English;
+		}
+	}
+
 	/// <summary>Holds the pointer at a point in GUI terms, counted from the top left.</summary>
 	protected static void Touch(float x, float y) {
 		Input.mousePosition = new Vector3(x, Screen.height - y, 0);

@@ -84,9 +84,7 @@ public class PlayerTests : Level {
 		Tap(100, 30);
 		Assert.True(player.machinegun.enabled && !player.pistol.enabled && !player.shotgun.enabled);
 		Assert.Contains("Health: 100", Labels());
-		Application.systemLanguage = SystemLanguage.Russian;
-		Steps(1);
-		Application.systemLanguage = SystemLanguage.English;
+		StepInRussian();
 		Assert.Contains("Здоровье: 100", Labels());
 	}
 
@@ -143,9 +141,7 @@ public class PlayerTests : Level {
 		Steps(1);
 		Assert.Contains(GUI.shown, s => "You win!".Equals(s.content) && s.rect.center.x == 400 && s.rect.center.y == 240);
 		ui.Mode = InterfaceMode.Loose;
-		Application.systemLanguage = SystemLanguage.Russian;
-		Steps(1);
-		Application.systemLanguage = SystemLanguage.English;
+		StepInRussian();
 		Assert.Contains("Поражение!", Labels());
 	}
 
