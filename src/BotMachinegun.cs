@@ -36,10 +36,9 @@ public class BotMachinegun : MonoBehaviour {
 			readyToFire = false;
 			timer = 0;
 			
-			// Random spread in degrees; fireSpread 2 gives -2..3, so the spread leans slightly
-			// upward.
-			float deltaX = Random.Range(-fireSpread,fireSpread+1);
-			float deltaY = Random.Range(-fireSpread,fireSpread+1);
+			// Random spread in degrees; fireSpread 2 gives -2..2 about the aim.
+			float deltaX = Random.Range(-fireSpread,fireSpread);
+			float deltaY = Random.Range(-fireSpread,fireSpread);
 			
 			Vector3 firePos;
 			if(shotPoint) {

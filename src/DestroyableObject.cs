@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// An AudioSource is required because damage and death sounds are played through it.
+/// An AudioSource is required because damage sounds are played through it.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class DestroyableObject : PhysicalGameObject {
@@ -35,14 +35,13 @@ public class DestroyableObject : PhysicalGameObject {
     }
 
     /// <summary>
-    /// The object is destroyed right after the one-shot starts, so the death sound may be cut
-    /// short.
+    /// The death sound plays at the object's place, so removing the object does not cut it short.
     /// </summary>
     public virtual void Kill() {
         if (deathClips.Length > 0)
         {
             AudioClip clip = deathClips[Random.Range(0, deathClips.Length)];
-            if (clip) audio.PlayOneShot(clip);
+            if (clip) AudioSource.PlayClipAtPoint(clip, transform.position);
         }
         Destroy(gameObject);
     }

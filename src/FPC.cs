@@ -18,6 +18,7 @@ public class FPC : MonoBehaviour {
 	
 	private float jumpForce;
 	private bool jumpUp=false;
+	private bool jumpKey=false;
 	private Vector3 movement;
 	private bool canJump=false;
 	private bool isJumping=false;
@@ -51,6 +52,8 @@ public class FPC : MonoBehaviour {
             tform.Rotate(0, deltaView.delta.x, 0, Space.World);
             // Rotate camera forward - backward
             UpdateCameraRotation();
+            // Key-down lasts one frame, which a physics step may miss, so it is kept for the next one.
+            if(Input.GetKeyDown(KeyCode.Space)) jumpKey = true;
         }
 	}
 
@@ -72,7 +75,7 @@ public class FPC : MonoBehaviour {
 		
 		if(Jumpable) {
 			// Player is on the ground - only then he might jump
-			if (Input.GetKeyDown(KeyCode.Space) || jumpButton.buttonState == SmartButton.ButtonState.Stay)
+			if (jumpKey || jumpButton.buttonState == SmartButton.ButtonState.Stay)
 			{
 				// A jump only starts on the ground, setting jumpForce to jumpSpeed.
 				if (character.isGrounded)
@@ -81,6 +84,7 @@ public class FPC : MonoBehaviour {
 					jumpForce = jumpSpeed;
 				}
 			}
+			jumpKey = false;
 			CalcJump();
 			movement += Vector3.up * jumpForce;
 		}

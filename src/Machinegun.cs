@@ -43,8 +43,8 @@ public class Machinegun : MonoBehaviour {
             readyToFire = false;
 			timer = 0;
 
-			float deltaX = Random.Range(-fireSpread,fireSpread+1);
-			float deltaY = Random.Range(-fireSpread,fireSpread+1);
+			float deltaX = Random.Range(-fireSpread,fireSpread);
+			float deltaY = Random.Range(-fireSpread,fireSpread);
 
 			Vector3 firePos;
 			if(shotPoint) {

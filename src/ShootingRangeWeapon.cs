@@ -99,9 +99,9 @@ public class ShootingRangeWeapon : MonoBehaviour {
 			readyToFire = false;
 			timer = 0;
 
-			// The float overload includes both ends, so fireSpread 2 gives -2 to 3.
-			float randomizedComponentX = Random.Range (-fireSpread, fireSpread + 1);
-			float randomizedComponentY = Random.Range (-fireSpread, fireSpread + 1);
+			// The float overload includes both ends, so fireSpread 2 gives -2 to 2.
+			float randomizedComponentX = Random.Range (-fireSpread, fireSpread);
+			float randomizedComponentY = Random.Range (-fireSpread, fireSpread);
 			
 			//instantiate the bullet
 			Vector3 originPoint;

@@ -13,6 +13,7 @@ public class SplineMove : MonoBehaviour {
     public Bezier3 curve;
     float timer;
     bool isPreviewEnabled;
+    bool isPreviewPlaced;
 
     public GameObject spherePrefab;
 
@@ -83,8 +84,10 @@ public class SplineMove : MonoBehaviour {
 
         if(isPreviewEnabled)
         {
-            if (targetPos != targetLastPosition)
+            // Placed when shown, then each time the target moves.
+            if (targetPos != targetLastPosition || !isPreviewPlaced)
             {
+                isPreviewPlaced = true;
                 for (int i = 0; i < spheres.Length; i++)
                 {
                     // Spheres are spread evenly over t from 0 to almost 1: with 40 spheres each
@@ -135,6 +138,7 @@ public class SplineMove : MonoBehaviour {
     public void HidePreview()
     {
         isPreviewEnabled = false;
+        isPreviewPlaced = false;
         for (int i = 0; i < spheres.Length; i++)
         {
             spheres[i].transform.position = new Vector3(-9999, -9999, -9999);

@@ -147,6 +147,8 @@ public class WorldTests : Level {
 		Steps(1);
 		Assert.Equal(new Vector3(5, 2.5f, 0), arc.curve.GetPoint(0.5f));
 		arc.ShowPreview();
+		Steps(1);
+		Assert.Contains(new Vector3(5, 2.5f, 0), GameObject.FindGameObjectsWithTag("sphere").Select(s => s.transform.position));
 		arc.target.position = new Vector3(20, 0, 0);
 		Steps(1);
 		Vector3[] placed = GameObject.FindGameObjectsWithTag("sphere").Select(s => s.transform.position).ToArray();
