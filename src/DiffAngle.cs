@@ -3,7 +3,7 @@ using UnityEngine;
 public class DiffAngle : MonoBehaviour {
     public float Angle = 60;
 
-    float curAngleBrowes;
+    float currentAngle;
 
 	// Use this for initialization
 	void Start () {
@@ -14,11 +14,11 @@ public class DiffAngle : MonoBehaviour {
 	void Update () {
         // Euler y is read in 0..360, so values from 36 to 40 snap back to 36 and everything from
         // 40 to 340 snaps to 340, keeping the yaw inside 340..36.
-        curAngleBrowes = this.transform.eulerAngles.y;
-        if ((curAngleBrowes >= 36 ) && (curAngleBrowes <= 40)){
+        currentAngle = this.transform.eulerAngles.y;
+        if ((currentAngle >= 36 ) && (currentAngle <= 40)){
             this.transform.eulerAngles = new Vector3(this.transform.eulerAngles.x,36,this.transform.eulerAngles.z);
         }
-        if ((curAngleBrowes >= 40) && (curAngleBrowes <= 340))
+        if ((currentAngle >= 40) && (currentAngle <= 340))
         {
             this.transform.eulerAngles = new Vector3(this.transform.eulerAngles.x, 340, this.transform.eulerAngles.z);
         }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DiffAngleCam : MonoBehaviour {
 
-    float curAngleBrowes;
+    float currentAngle;
 
 	// Use this for initialization
 	void Start () {
@@ -13,12 +13,12 @@ public class DiffAngleCam : MonoBehaviour {
 	void Update () {
         // Same clamp on pitch: x stays within 352..19, with 19..23 snapped to 19 and 23..352
         // snapped to 352.
-        curAngleBrowes = this.transform.eulerAngles.x;
-        if ((curAngleBrowes >= 19) && (curAngleBrowes <= 23))
+        currentAngle = this.transform.eulerAngles.x;
+        if ((currentAngle >= 19) && (currentAngle <= 23))
         {
             this.transform.eulerAngles = new Vector3(19, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
         }
-        if ((curAngleBrowes >= 23) && (curAngleBrowes <= 352))
+        if ((currentAngle >= 23) && (currentAngle <= 352))
         {
             this.transform.eulerAngles = new Vector3(352, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
         }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class FPS : FPC {
     public Pistol pistol;
     public Texture2D pistolTexture;
-    Rect pistolButonRect;
+    Rect pistolButtonRect;
 
     public Machinegun machinegun;
     public Texture2D machinegunTexture;
@@ -36,7 +36,7 @@ public class FPS : FPC {
         float bsY = Interface.defaultButtonSizeY;
         float stepX = bsX/10;
         float stepY = bsY/10;
-        pistolButonRect = new Rect(stepX, stepY, bsX, bsY);
+        pistolButtonRect = new Rect(stepX, stepY, bsX, bsY);
         machinegunButtonRect = new Rect(stepX * 2 + bsX, stepY, bsX, bsY);
         shotgunButtonRect = new Rect(stepX * 3 + bsX * 2, stepY, bsX, bsY);
         healthRect = new Rect(stepX, bsY + stepY*2, bsX * 5, bsY*2);
@@ -46,7 +46,7 @@ public class FPS : FPC {
     {
         // Each button enables exactly one weapon and disables the other two, so only one gun fires
         // at a time.
-        if(GUI.Button(pistolButonRect,pistolTexture, buttonStyle ))
+        if(GUI.Button(pistolButtonRect,pistolTexture, buttonStyle ))
         {
             pistol.enabled = true;
             machinegun.enabled = false;

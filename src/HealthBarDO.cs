@@ -16,7 +16,7 @@ public class HealthBarDO : DestroyableObject {
     public override void Damage() {
         base.Damage();
         if(healthBar) {
-            UpdateHalthBar();
+            UpdateHealthBar();
         }
     }
 
@@ -24,7 +24,7 @@ public class HealthBarDO : DestroyableObject {
     /// Fill ratio: with 30 of 120 health, green scales to 0.25 along z and red to 0.75; the offsets
     /// of 5 assume a bar ten units long.
     /// </summary>
-    void UpdateHalthBar() {
+    void UpdateHealthBar() {
         float health = (float)currentHealth / (float)this.health;
         HBGreen.localScale = new Vector3(HBGreen.localScale.x, HBGreen.localScale.y, health);
         HBGreen.localPosition = new Vector3((1-health)*5, HBGreen.localPosition.y, HBGreen.localPosition.z);

@@ -19,8 +19,8 @@ public class ShootingRangeWeapon : MonoBehaviour {
 	private float cur=0;//текущий разброс пуль по х
 	private float cur2=0;//текущий разброс пуль по у
 	private bool readyToFire = false;//готов к стрельбе
-	private bool tachFire = false;
-	private bool tachZoom = false;	
+	private bool touchFire = false;
+	private bool touchZoom = false;	
 	private float timer = 0;
 	
 	private bool rotate=false;//начать вращение платформы с рельсами
@@ -54,15 +54,15 @@ public class ShootingRangeWeapon : MonoBehaviour {
 		
 		switch (fireButton.buttonState) {
 		case SmartButton.ButtonState.Down:
-			tachFire = false;
+			touchFire = false;
 			Zoom();
-			tachZoom = true;
+			touchZoom = true;
 			break;
 		case SmartButton.ButtonState.Up:
 			// A release fires only after a press was seen, so a stray Up state does nothing.
-			if(tachZoom){
-				tachZoom = false;
-				tachFire = true;
+			if(touchZoom){
+				touchZoom = false;
+				touchFire = true;
 			}
 			break;
 		case SmartButton.ButtonState.Stay:
@@ -74,11 +74,11 @@ public class ShootingRangeWeapon : MonoBehaviour {
 		default:
 			break;
 		}
-		if (tachFire)
+		if (touchFire)
 		{
 			Fire();
-			tachFire=false;
-			tachZoom = false;
+			touchFire=false;
+			touchZoom = false;
 		}			
 	}
 	

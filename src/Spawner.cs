@@ -35,8 +35,8 @@ public class Spawner : MonoBehaviour {
 			Vector3 pos = new Vector3(tform.position.x+Random.Range(-spawnSpread,spawnSpread+1),
 			                          tform.position.y,
 			                          tform.position.z+Random.Range(-spawnSpread,spawnSpread+1));
-			Bot tmp = ((GameObject)Instantiate(botPrefab,pos,botPrefab.transform.rotation)).GetComponent<Bot>();
-			tmp.target = botTarget;
+			Bot bot = ((GameObject)Instantiate(botPrefab,pos,botPrefab.transform.rotation)).GetComponent<Bot>();
+			bot.target = botTarget;
 		}
 	}
 }
