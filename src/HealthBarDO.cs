@@ -25,7 +25,7 @@ public class HealthBarDO : DestroyableObject {
     /// of 5 assume a bar ten units long.
     /// </summary>
     void UpdateHealthBar() {
-        float health = (float)currentHealth / (float)this.health;
+        float health = (float)currentHealth / this.health;
         HBGreen.localScale = new Vector3(HBGreen.localScale.x, HBGreen.localScale.y, health);
         HBGreen.localPosition = new Vector3((1-health)*5, HBGreen.localPosition.y, HBGreen.localPosition.z);
         HBRed.localScale = new Vector3(HBRed.localScale.x, HBRed.localScale.y, 1-health);

@@ -40,10 +40,6 @@ public class LooseTimer : MonoBehaviour {
     string GetText()
     {
         // Whole seconds left, truncated: 12.7 remaining shows 12.
-        int without = (int)(LooseTime - timer);
-        string sWithout = string.Empty;
-        sWithout += without;
-
-        return sWithout;
+        return ((int)(LooseTime - timer)).ToString();
     }
 }

@@ -20,6 +20,6 @@ public static class RandomExtensions
 	public static T Rnd<T>(this IEnumerable<T> items)
 	{
 		List<T> lst = items.ToList();
-		return lst[UnityEngine.Random.Range(0, lst.Count())];
+		return lst[UnityEngine.Random.Range(0, lst.Count)];
 	}
 }
