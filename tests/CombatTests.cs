@@ -1,8 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J4 to J9: the bot's gun, the range rifle, bullets, damage and death, the player's health, bots
-// and waves.
+// The bot's gun, the range rifle, bullets, damage and death, the player's health, bots and waves.
 public class CombatTests : Level {
 	static AudioClip[] Clips(string name) => new[] { new AudioClip { name = name } };
 

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J1 to J3, J12, J13 and J19: the player's controls, guns and screen.
+// The player's controls, guns and screen.
 public class PlayerTests : Level {
 	static FPC Walker() {
 		Make<UserInterface>();

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J10, J11 and J14 to J18: collecting, the score range, moving targets, scenery, angle limits,
-// the arc preview and random picks.
+// Collecting, the score range, moving targets, scenery, angle limits, the arc preview and random
+// picks.
 public class WorldTests : Level {
 	[Fact]
 	public void CollectedObjectsAreCountedAndAllOfThemWin() {
